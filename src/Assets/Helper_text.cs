@@ -72,7 +72,7 @@ public class Helper_text : MonoBehaviour
 
     public void interupt(string stuff)
     {
-        countingTurn = false;
+        countingTurn = Switch.Albertsturn;
         text.text = stuff;
         StartCoroutine(end());
     }
