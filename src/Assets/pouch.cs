@@ -69,7 +69,7 @@ public class pouch : MonoBehaviour
         bag.enabled = true;
         rb.velocity = new Vector2(0,0);
 
-        GameObject rock = Instantiate(rockPrefabs[Random.Range(0, rockPrefabs.Count)], spawnPoint.position, spawnPoint.rotation) as GameObject;
+        Instantiate(rockPrefabs[Random.Range(0, rockPrefabs.Count)], spawnPoint.position, spawnPoint.rotation);
     }
 
     IEnumerator wait()
