@@ -10,14 +10,16 @@ namespace UnityEngine;
 public record struct Vector2(float x, float y)
 {
     public static Vector2 zero => new(0, 0);
+    public static Vector2 up => new(0, 1);
+    public static Vector2 down => new(0, -1);
     public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
 }
 
 public record struct Vector3(float x, float y, float z);
 
-public record struct Quaternion(float x, float y, float z)
+public record struct Quaternion
 {
-    public static Quaternion Euler(float x, float y, float z) => new(x, y, z);
+    public static Quaternion identity => default;
 }
 
 public static class Mathf

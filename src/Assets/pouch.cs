@@ -43,7 +43,7 @@ public class pouch : MonoBehaviour
     {
         swinging = true;
         CounterWeight.mass = rocks;
-        CounterWeight.AddForce(new Vector2(0f, -1f));
+        CounterWeight.AddForce(Vector2.down);
     }
 
     public void reset()
@@ -62,12 +62,12 @@ public class pouch : MonoBehaviour
             Arm.GetComponent<Rigidbody2D>().SetRotation(-46);
         }
         
-        CounterWeight.AddForce(new Vector2(0, 1));
+        CounterWeight.AddForce(Vector2.up);
         transform.position = startPos;
-        transform.rotation = Quaternion.Euler(0,0,0);
+        transform.rotation = Quaternion.identity;
         rope.enabled = true;
         bag.enabled = true;
-        rb.velocity = new Vector2(0,0);
+        rb.velocity = Vector2.zero;
 
         Instantiate(rockPrefabs[Random.Range(0, rockPrefabs.Count)], spawnPoint.position, spawnPoint.rotation);
     }
