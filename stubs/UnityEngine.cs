@@ -77,7 +77,6 @@ public class GameObject : Object
         Engine.objects.Add(this);
     }
 
-    public GameObject gameObject => this;
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
     public static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);

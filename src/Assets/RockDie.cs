@@ -8,7 +8,7 @@ public class RockDie : MonoBehaviour
     
     void Awake()
     {
-        helper = GameObject.FindGameObjectWithTag("Helper").gameObject.GetComponent<Helper_text>();
+        helper = GameObject.FindGameObjectWithTag("Helper").GetComponent<Helper_text>();
     }
 
     private void OnCollisionEnter2D(Collision2D collision)
