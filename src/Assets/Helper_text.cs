@@ -70,10 +70,10 @@ public class Helper_text : MonoBehaviour
         text.text = currentText;
     }
 
-    public void interupt(string stuff)
+    public void interupt(string message)
     {
         countingTurn = Switch.Albertsturn;
-        text.text = stuff;
+        text.text = message;
         StartCoroutine(end());
     }
 

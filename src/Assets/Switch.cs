@@ -40,8 +40,8 @@ public class Switch : MonoBehaviour
             {
                 if(swinging == false)
                 {
-                    Vector3 investigate = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                    RaycastHit2D hit = Physics2D.Raycast(new Vector2(investigate.x, investigate.y), Vector2.zero);
+                    Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                    RaycastHit2D hit = Physics2D.Raycast(new Vector2(worldPoint.x, worldPoint.y), Vector2.zero);
                     
                     if(hit.collider != null)
                     {
